@@ -1,0 +1,8 @@
+namespace SmartAudio.Core.Controls
+{
+    using System.Windows.Controls;
+
+    public class SmartAudioTabItem : TabItem
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace SmartAudio.Core
+{
+    public enum Severity
+    {
+        Warning,
+        Error
+    }
+}
