@@ -91,6 +91,7 @@ namespace SmartAudio.AlreTra.Core.Resources.Themes.Templates.Controls
 
             // Register evenets
             ValueChanged += HPSlider_ValueChanged;
+            ValueChanged += FormattedSlider_ValueChanged;
 
             // Register to the future changes of the devices
             ClientManager.Instance.Mediator.Register(Messages.EndpointMasterLevelChanged, p => { UpdateEndPointRatio(); });
