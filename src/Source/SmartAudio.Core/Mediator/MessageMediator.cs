@@ -11,17 +11,14 @@ namespace SmartAudio.Core.Mediator
 
         public void Register(Messages message, Action<object> callback)
         {
-            lock (_callbacks)
+            List<Action<object>> callbacks;
+            if (!_callbacks.TryGetValue(message, out callbacks))
             {
-                List<Action<object>> callbacks;
-                if (!_callbacks.TryGetValue(message, out callbacks))
-                {
-                    callbacks = new List<Action<object>>();
-                    _callbacks.Add(message, callbacks);
-                }
-
-                callbacks.Add(callback);
+                callbacks = new List<Action<object>>();
+                _callbacks.Add(message, callbacks);
             }
+
+            callbacks.Add(callback);
         }
 
         public void NotifyColleagues(Messages message)
@@ -31,19 +28,14 @@ namespace SmartAudio.Core.Mediator
 
         public void NotifyColleagues(Messages message, object args)
         {
-            Action<object>[] callbacks;
-            lock (_callbacks)
+            List<Action<object>> callbacks;
+            if (!_callbacks.TryGetValue(message, out callbacks))
             {
-                List<Action<object>> registered;
-                if (!_callbacks.TryGetValue(message, out registered))
-                {
-                    return;
-                }
-
-                callbacks = registered.ToArray();
+                return;
             }
 
-            foreach (Action<object> callback in callbacks)
+            // a callback may register another (a new HPSlider): call those registered now
+            foreach (Action<object> callback in callbacks.ToArray())
             {
                 callback(args);
             }
