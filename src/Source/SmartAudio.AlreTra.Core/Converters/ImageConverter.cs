@@ -16,9 +16,7 @@ namespace SmartAudio.AlreTra.Core.Converters
         {
             try
             {
-                ResourceDictionary rd = new ResourceDictionary();
-                rd.Source = new Uri("pack://application:,,,/" + ClientManager.Instance.Configuration.DefaultSkin + ";component/Resources/en-US/Images.xaml", UriKind.RelativeOrAbsolute);
-                ResourceDictionary images = rd;
+                ResourceDictionary images = new ResourceDictionary { Source = new Uri("pack://application:,,,/" + ClientManager.Instance.Configuration.DefaultSkin + ";component/Resources/en-US/Images.xaml", UriKind.RelativeOrAbsolute) };
                 bool useSkinTheme2 = ClientManager.Instance.Configuration.DefaultSkin == "SmartAudio.HP.DalmeRix" && ClientManager.Instance.Configuration.UseSkinTheme2;
                 string imageKey = useSkinTheme2 ? "MainBackgroundBrushTheme2" : "MainBackgroundBrush"; // default
 
@@ -80,7 +78,7 @@ namespace SmartAudio.AlreTra.Core.Converters
                 }
                 else
                 {
-                    SmartAudioLog.Log("SmartAudio.AlreTra.Core.Converters.ImageConverter.Convert()", Severity.Warning, "Incorrect image specified, returning default image " + imageKey + " for " + (string)parameter);
+                    SmartAudioLog.Log("SmartAudio.AlreTra.Core.Converters.ImageConverter.Convert()", Severity.Warning, "Incorrect image specified, returning default image " + imageKey + " for " + parameter);
                 }
 
                 return images[imageKey] as ImageBrush;
