@@ -40,9 +40,7 @@ namespace SmartAudio.AlreTra.Core.Resources.Themes.Templates.Controls
         {
             try
             {
-                ResourceDictionary rd = new ResourceDictionary();
-                rd.Source = new Uri("pack://application:,,,/" + imagePath + ";component/Resources/en-US/Images.xaml", UriKind.RelativeOrAbsolute);
-                _images = rd;
+                _images = new ResourceDictionary { Source = new Uri("pack://application:,,,/" + imagePath + ";component/Resources/en-US/Images.xaml", UriKind.RelativeOrAbsolute) };
 
                 _normal = _images["SliderThumbNormalBrush"] as ImageBrush;
                 _hover = _images["SliderThumbHoverBrush"] as ImageBrush;
@@ -212,12 +210,7 @@ namespace SmartAudio.AlreTra.Core.Resources.Themes.Templates.Controls
             }
 
             DependencyObject parent = VisualTreeHelper.GetParent(depObj);
-            T parentOfParent = FindParentSlider<T>(parent);
-            if (parentOfParent != null)
-            {
-                return parentOfParent;
-            }
-            return null;
+            return FindParentSlider<T>(parent);
         }
     }
 }
